@@ -1,4 +1,4 @@
-// The engine's part: makes the scene, plays frames, feeds a touch.
+// The engine's part: the scene, its frames and a touch.
 using UnityEngine;
 using static game_scene;
 

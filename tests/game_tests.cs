@@ -17,11 +17,11 @@ public class game_tests {
 	[Fact]
 	public void level_load()
 	{
-		foreach (var (level, loaded) in new[] { (0, 1), (7, 1) })
+		foreach (var level in new[] { 0, 7 })
 		{
 			var s = load(level);
-			Assert.Equal(loaded, GameManager.level_no);
-			Assert.Equal(new[] { s.env_array_pos[loaded].position }, placed("level"));
+			Assert.Equal(1, GameManager.level_no);
+			Assert.Equal(new[] { s.env_array_pos[1].position }, placed("level"));
 		}
 		load(2, 0).play_it_is = true;
 		play(1);
@@ -49,6 +49,8 @@ public class game_tests {
 		Time.timeScale = 2;
 		play(1);
 		Assert.Equal(-2.4f, player.position.z, 0.001f);
+		play(20);
+		Assert.Equal(3, player.position.z);
 	}
 
 	[Fact]
