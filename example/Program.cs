@@ -1,4 +1,3 @@
-// The engine's part: the scene, its frames and a touch.
 using UnityEngine;
 using static game_scene;
 

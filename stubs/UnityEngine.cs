@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only what the game's scripts call. It draws and plays nothing;
-// its input is set from outside for the frame to come.
+// Stand-in for the Unity engine: only what the game's scripts call. It draws and plays nothing.
 using System.Collections;
 using System.Reflection;
 
@@ -30,13 +29,14 @@ public static class Input {
 public class Texture2D { }
 public class GUIStyle { }
 public class GUISkin { public GUIStyle[] customStyles; }
-// The renderer keeps the matrix and this frame's labels; no button is ever clicked.
+// Keeps the matrix, this frame's labels and the rect clicked in it.
 public static class GUI {
 	public static Matrix4x4 matrix;
 	public static List<string> labels = new();
+	public static Rect? clicked;
 	public static void DrawTexture(Rect position, Texture2D image) { }
 	public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
-	public static bool Button(Rect position, string text, GUIStyle style) => false;
+	public static bool Button(Rect position, string text, GUIStyle style) => clicked == position;
 }
 public class AudioClip { public string name; }
 public enum SendMessageOptions { DontRequireReceiver }
@@ -99,6 +99,6 @@ public static class game_loop {
 		each(b => b.call("Update"));
 		running.RemoveAll(r => !r.MoveNext());
 		each(b => b.call("OnGUI"));
-		(Input.touches, Input.mouse_up) = (new Touch[0], false);
+		(Input.touches, Input.mouse_up, GUI.clicked) = (new Touch[0], false, null);
 	}
 }

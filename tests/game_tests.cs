@@ -85,5 +85,8 @@ public class game_tests {
 		Input.mouse_up = true;
 		play(1);
 		Assert.Equal(1, Time.timeScale);
+		GUI.clicked = load(1).touch_to_startR;
+		play(1);
+		Assert.Equal(1, Time.timeScale);
 	}
 }
