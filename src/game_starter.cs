@@ -36,7 +36,6 @@ public class game_starter : MonoBehaviour {
 	{
 		if(play_it_is)
 	{
-		GameManager gms = Camera.main.GetComponent<GameManager>();
 		// With play_it_is set, no level scene or first wave is loaded here.
 		return;
 		
@@ -58,13 +57,10 @@ public class game_starter : MonoBehaviour {
 		}
 		if(env_array[level_no] != null)
 		{
-		GameObject obj_b = (GameObject)Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation);
+		GameObject obj_b = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation);
 			
-			array_start_pos ar_s = obj_b.GetComponent<array_start_pos>();
-			
-			int kl = 0;
 				// Wave 0 spawns first, which also moves the player toward player_poses[1].
-				obj_b.SendMessage("generate_next_wave",kl);
+				obj_b.SendMessage("generate_next_wave",0);
 			
 		}
 		
