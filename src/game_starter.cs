@@ -57,10 +57,10 @@ public class game_starter : MonoBehaviour {
 		}
 		if(env_array[level_no] != null)
 		{
-		GameObject obj_b = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation);
+		GameObject level_obj = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation);
 			
 				// Wave 0 spawns first, which also moves the player toward player_poses[1].
-				obj_b.SendMessage("generate_next_wave",0);
+				level_obj.SendMessage("generate_next_wave",0);
 			
 		}
 		
