@@ -108,7 +108,7 @@ public class game_starter : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0),Quaternion.identity , new Vector3(rx,ry,1));
 		GUI.DrawTexture(new Rect(0,0,native_width,native_height), statement_bg);
 		
-		if(Input.touchCount > 0 | Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty , touch_to_start))
+		if(Input.touchCount > 0 || Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty , touch_to_start))
 		{
 			if(Input.touchCount > 0)
 			{
