@@ -82,17 +82,17 @@ public class game_starter : MonoBehaviour {
 		gui_script.Mode = -1;	// state normal game state
 		mission_statements = new string[]{"level zero is selected", " 1" , " 2"," 3" , " 4", " 5"," 6"," 7"," 8"," 9"," 10"," 11"," 12"," 13"," 14"," 15"," 16"," 17"," 18"," 19"," 20"};
 		
-		flag_is_active = false;
+		gui_btns_hidden = false;
 
 		
 	}
 	
-	private bool flag_is_active;
+	private bool gui_btns_hidden;
 	void Update () {
 		
-		if(!flag_is_active)
+		if(!gui_btns_hidden)
 		{
-			flag_is_active = true;
+			gui_btns_hidden = true;
 			if(gui_btns != null)
 			{
 				gui_btns.SetActive(false);
