@@ -105,7 +105,7 @@ public class game_starter : MonoBehaviour {
 		// Layout is authored at 1280x800; a 1920x1200 screen gives a 1.5 scale on both axes.
 		float rx = Screen.width / native_width;
 		float ry = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0),Quaternion.identity , new Vector3(rx,ry,1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero,Quaternion.identity , new Vector3(rx,ry,1));
 		GUI.DrawTexture(new Rect(0,0,native_width,native_height), statement_bg);
 		
 		if(Input.touchCount > 0 || Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty , touch_to_start))

@@ -5,6 +5,7 @@ using System.Reflection;
 namespace UnityEngine;
 
 public record struct Vector3(float x, float y, float z) {
+	public static Vector3 zero;
 	public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 	{
 		var (dx, dy, dz) = (target.x - current.x, target.y - current.y, target.z - current.z);
